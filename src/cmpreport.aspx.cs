@@ -1,0 +1,22 @@
+using System;
+using System.Web;
+using System.Web.UI;
+using System.Web.UI.WebControls;
+using System.Web.UI.WebControls.WebParts;
+using System.Web.UI.HtmlControls;
+
+public partial class CmpReport : System.Web.UI.Page
+{
+    DAL dl = new DAL();
+    protected void Page_Load(object sender, EventArgs e)
+    {
+        if (Session["ono"] != null)
+        {
+
+        }
+        else
+        {
+            Response.Redirect("Login.aspx");
+        }
+    }
+}
