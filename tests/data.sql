@@ -1,0 +1,1 @@
+INSERT INTO reg(reg_fname,reg_lname,reg_uname,reg_pass,reg_age,reg_email,reg_cno,reg_add,reg_pin,reg_cityid) VALUES('Asha','Patel','asha','pw1',30,'asha@example.com',9876543210,'12 Lake Road',380001,2);
