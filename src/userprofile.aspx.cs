@@ -87,7 +87,7 @@ public partial class UserProfile : System.Web.UI.Page
         ddluserct.DataTextField = "cityname";
         ddluserct.DataValueField = "cityid";
         ddluserct.DataBind();
-        ddluserct.SelectedItem.Text = d.getuserct(ctid);
+        ddluserct.SelectedValue = ctid.ToString();
 
         imgpropic.ImageUrl = dt.Rows[0]["reg_img"].ToString();
     }
@@ -219,7 +219,7 @@ public partial class UserProfile : System.Web.UI.Page
         ddluserct.DataTextField = "cityname";
         ddluserct.DataValueField = "cityid";
         ddluserct.DataBind();
-        ddluserct.SelectedItem.Text = d.getuserct(ctid);
+        ddluserct.SelectedValue = ctid.ToString();
 
         imgpropic.ImageUrl = dt.Rows[0]["reg_img"].ToString();
     }

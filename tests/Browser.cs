@@ -76,7 +76,7 @@ public class Browser
         }
         foreach (Match m in Regex.Matches(Html, "<select name=\"([^\"]*)\".*?</select>", RegexOptions.Singleline))
             f[m.Groups[1].Value] = Regex.Match(m.Value, "selected=\"selected\" value=\"([^\"]*)\"").Groups[1].Value;
-        foreach (Match m in Regex.Matches(Html, "<textarea name=\"([^\"]*)\"[^>]*>\\s*([^<]*)</textarea>"))
+        foreach (Match m in Regex.Matches(Html, "<textarea [^>]*name=\"([^\"]*)\"[^>]*>\\s*([^<]*)</textarea>"))
             f[m.Groups[1].Value] = WebUtility.HtmlDecode(m.Groups[2].Value);
         return f;
     }
