@@ -77,16 +77,28 @@ public class ProfileTests
     }
 
     [Theory]
-    [InlineData("lnk4", "FormView1", "Meter shift", "btnpdfcon")]
-    [InlineData("lnk5", "FormView2", "Leakage", "btnpdfcmp")]
-    public void RequestsPage(string link, string formView, string second, string button)
+    [InlineData("lnk4", "FormView1", "10", "Meter shift", "btnpdfcon", "ConReport")]
+    [InlineData("lnk5", "FormView2", "20", "Leakage", "btnpdfcmp", "CompReport")]
+    public void RequestsPageAndOpenTheirReport(string link, string formView, string ono, string second, string button, string report)
     {
         var b = Browser.Login("ravi", "pw2");
         b.Click(link);
-        Assert.Equal(link == "lnk4" ? "101" : "201", b.Text(formView + "_lblono"));
+        Assert.Equal(ono + "1", b.Text(formView + "_lblono"));
         b.Page(formView, 2);
-        Assert.Contains(second, b.Html);
-        Assert.Contains("id=\"ctl00_body_" + button, b.Html);
+        Assert.Equal(ono + "2", b.Text(formView + "_lblono"));
+        b.Click(button);
+        Assert.Equal("/" + report + ".aspx", b.Url);
+        Assert.Matches("<td>" + ono + "2</td>[\\s\\S]*<td>" + second + "</td>[\\s\\S]*<td>Ravi</td>[\\s\\S]*<td>4 Hill Street</td>", b.Html);
+    }
+
+    [Theory]
+    [InlineData("ConReport.aspx")]
+    [InlineData("CompReport.aspx")]
+    public void ReportWithoutRequestSendsToLogin(string report)
+    {
+        var b = new Browser();
+        b.Open(report);
+        Assert.Equal("/Login.aspx", b.Url);
     }
 
     [Theory]

@@ -77,4 +77,12 @@ public class DAL
     {
         return get("SELECT complaint.* FROM complaint JOIN reg USING (reg_id) WHERE reg_uname = @p0 ORDER BY ono", uname);
     }
+    public DataTable conreport(string ono)
+    {
+        return get("SELECT connection.*, reg_fname, reg_lname, reg_add, reg_pin FROM connection JOIN reg USING (reg_id) WHERE ono = @p0", ono);
+    }
+    public DataTable cmpreport(string ono)
+    {
+        return get("SELECT complaint.*, reg_fname, reg_lname, reg_add, reg_pin FROM complaint JOIN reg USING (reg_id) WHERE ono = @p0", ono);
+    }
 }

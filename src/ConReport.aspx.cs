@@ -6,14 +6,15 @@ using System.Web.UI.WebControls;
 using System.Web.UI.WebControls.WebParts;
 using System.Web.UI.HtmlControls;
 
-public partial class _Default : System.Web.UI.Page 
+public partial class ConReport : System.Web.UI.Page 
 {
     DAL dl = new DAL();
     protected void Page_Load(object sender, EventArgs e)
     {
         if (Session["ono"] != null)
         {
-
+            dvreport.DataSource = dl.conreport(Session["ono"].ToString());
+            dvreport.DataBind();
         }
         else
         {

@@ -12,7 +12,8 @@ public partial class CmpReport : System.Web.UI.Page
     {
         if (Session["ono"] != null)
         {
-
+            dvreport.DataSource = dl.cmpreport(Session["ono"].ToString());
+            dvreport.DataBind();
         }
         else
         {
