@@ -36,7 +36,7 @@ public partial class Forget_password : System.Web.UI.Page
                 string body = d.forgetpass(email);
                 string password = "your password is : " + body;
                 SmtpClient sc = new SmtpClient();
-                sc.Host = "smtp.gmail.com";
+                sc.Host = System.Configuration.ConfigurationManager.AppSettings["SmtpHost"];
                 sc.Port = 587;
                 sc.EnableSsl = true;
                 sc.DeliveryMethod = SmtpDeliveryMethod.Network;

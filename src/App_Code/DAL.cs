@@ -85,4 +85,13 @@ public class DAL
     {
         return get("SELECT complaint.*, reg_fname, reg_lname, reg_add, reg_pin FROM complaint JOIN reg USING (reg_id) WHERE ono = @p0", ono);
     }
+    public string forgetpass(string email)
+    {
+        DataTable dt = get("SELECT reg_pass FROM reg WHERE reg_email = @p0", email);
+        if (dt.Rows.Count == 0)
+        {
+            return "No Match Found.!!";
+        }
+        return dt.Rows[0][0].ToString();
+    }
 }
