@@ -5,7 +5,7 @@
 <asp:LinkButton ID="lnk3" runat="server" Text="Change password" OnClick="lnk3_Click"/> |
 <asp:LinkButton ID="lnk4" runat="server" Text="Connections" OnClick="lnk4_Click"/> |
 <asp:LinkButton ID="lnk5" runat="server" Text="Complaints" OnClick="lnk5_Click"/> |
-<asp:LinkButton ID="lnk6" runat="server" Text="Logout" OnClick="lnk6_Click"/>
+<asp:LinkButton ID="lnk6" runat="server" Text="Logout" OnClick="lnk6_Click"/><br/>
 <asp:MultiView ID="mvuser" runat="server" ActiveViewIndex="0">
 <asp:View runat="server">
 <asp:Image ID="imgdefpro" runat="server" Width="120"/><br/>
