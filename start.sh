@@ -9,10 +9,10 @@ apt-get install -y -qq curl sqlite3 nginx-light mono-fastcgi-server4 libmono-sql
   python3-aiosmtpd openssl ca-certificates-mono >/dev/null
 [ -f src/App_Data/water.db ] || sqlite3 src/App_Data/water.db < src/App_Data/water.sql
 mkdir -p run
-if [ ! -f run/smtp.crt ]; then
+# the mail stand-in's certificate for localhost, made and trusted once a machine
+if [ ! -f /etc/ssl/private/water-smtp.key ]; then
   openssl req -x509 -newkey rsa:2048 -nodes -days 3650 -subj /CN=localhost -addext subjectAltName=DNS:localhost \
-    -keyout run/smtp.key -out run/smtp.crt 2>/dev/null
-  cp run/smtp.crt /usr/local/share/ca-certificates/water-smtp.crt
+    -keyout /etc/ssl/private/water-smtp.key -out /usr/local/share/ca-certificates/water-smtp.crt 2>/dev/null
   update-ca-certificates >/dev/null
 fi
 /usr/bin/python3 stubs/smtp.py > run/smtp.log 2>&1 &

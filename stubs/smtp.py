@@ -1,5 +1,5 @@
-# Stand-in for the mail server, not a real one: SMTP on 127.0.0.1:587 with STARTTLS (run/smtp.crt,
-# made by start.sh for localhost), any login accepted, every message kept in the Maildir run/mail.
+# Stand-in for the mail server, not a real one: SMTP on 127.0.0.1:587 with STARTTLS (the certificate
+# that start.sh makes for localhost), any login accepted, every message kept in the Maildir run/mail.
 import signal
 import ssl
 from aiosmtpd.controller import Controller
@@ -7,7 +7,7 @@ from aiosmtpd.handlers import Mailbox
 from aiosmtpd.smtp import AuthResult
 
 tls = ssl.create_default_context(ssl.Purpose.CLIENT_AUTH)
-tls.load_cert_chain("run/smtp.crt", "run/smtp.key")
+tls.load_cert_chain("/usr/local/share/ca-certificates/water-smtp.crt", "/etc/ssl/private/water-smtp.key")
 tls.set_ciphers("DEFAULT@SECLEVEL=0")
 Controller(Mailbox("run/mail"), hostname="127.0.0.1", port=587, tls_context=tls, require_starttls=True,
            authenticator=lambda *args: AuthResult(success=True)).start()
