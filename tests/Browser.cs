@@ -24,7 +24,8 @@ public class Browser
     {
         var f = Fields();
         for (int i = 0; i < set.Length; i += 2) f[Name(set[i])] = set[i + 1];
-        f[id.StartsWith("lnk") ? "__EVENTTARGET" : Name(id)] = id.StartsWith("lnk") ? Name(id) : "x";
+        if (id.StartsWith("lnk")) f["__EVENTTARGET"] = Name(id);
+        else f[Name(id)] = "x";
         Post(f);
     }
 
