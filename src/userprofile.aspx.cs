@@ -81,7 +81,7 @@ public partial class UserProfile : System.Web.UI.Page
         txtmob.Text = dt.Rows[0]["reg_cno"].ToString();
         txtloc2.Text = dt.Rows[0]["reg_add"].ToString();
         txtpin.Text = dt.Rows[0]["reg_pin"].ToString();
-        int ctid = Convert.ToInt32(lblunm.Text = dt.Rows[0]["reg_cityid"].ToString());
+        int ctid = Convert.ToInt32(dt.Rows[0]["reg_cityid"].ToString());
 
         ddluserct.DataSource = d.ddlcity();
         ddluserct.DataTextField = "cityname";
@@ -213,7 +213,7 @@ public partial class UserProfile : System.Web.UI.Page
         txtmob.Text = dt.Rows[0]["reg_cno"].ToString();
         txtloc2.Text = dt.Rows[0]["reg_add"].ToString();
         txtpin.Text = dt.Rows[0]["reg_pin"].ToString();
-        int ctid = Convert.ToInt32(lblunm.Text = dt.Rows[0]["reg_cityid"].ToString());
+        int ctid = Convert.ToInt32(dt.Rows[0]["reg_cityid"].ToString());
 
         ddluserct.DataSource = d.ddlcity();
         ddluserct.DataTextField = "cityname";
