@@ -46,13 +46,9 @@ public partial class Forget_password : System.Web.UI.Page
                 {
                     mm.Subject = "Your Password";
                     mm.Body = password;
-                    try
-                    {
-                        sc.Send(mm);
-                        lblerror.Text = "Your Password has been Sent to Your Email.!!";
-                        lblerror.ForeColor = System.Drawing.Color.Lime;
-                    }
-                    finally { }
+                    sc.Send(mm);
+                    lblerror.Text = "Your Password has been Sent to Your Email.!!";
+                    lblerror.ForeColor = System.Drawing.Color.Lime;
                 }
                 TextBox1.Text = "";
             }
