@@ -192,7 +192,7 @@ public partial class UserProfile : System.Web.UI.Page
         rb.reg_email = txtemail.Text;
         rb.reg_add = txtloc2.Text;
         rb.reg_pin = Convert.ToInt64(txtpin.Text);
-        rb.reg_cityid = Convert.ToInt32(ddluserct.SelectedValue.ToString());
+        rb.reg_cityid = Convert.ToInt32(ddluserct.SelectedValue);
         rb.reg_cno = Convert.ToInt64(txtmob.Text);
         rb.reg_img = imgpropic.ImageUrl;
 
@@ -229,7 +229,6 @@ public partial class UserProfile : System.Web.UI.Page
         mvuser.ActiveViewIndex = 3;
 
         string uname = Session["user"].ToString();
-        dt = new DataTable();
         dt = d.getusercon(uname);
         if (dt.Rows.Count == 0)
         {
@@ -259,7 +258,6 @@ public partial class UserProfile : System.Web.UI.Page
         mvuser.ActiveViewIndex = 4;
 
         string uname = Session["user"].ToString();
-        dt = new DataTable();
         dt = d.getusercmp(uname);
         if (dt.Rows.Count == 0)
         {
